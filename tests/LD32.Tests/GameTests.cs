@@ -1,0 +1,21 @@
+using Xunit;
+using LD32___Attempt_two;
+
+// Each test runs a whole Game with its window and GL context, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LD32.Tests
+{
+    public class GameTests
+    {
+        [Fact]
+        public void StartLoadsEveryAssetAndDrawsAFrame()
+        {
+            using (var game = new Game())
+            {
+                game.RunOneFrame();
+                Assert.Equal("Bob the different bird", game.Window.Title);
+            }
+        }
+    }
+}
