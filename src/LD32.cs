@@ -86,9 +86,7 @@ namespace LD32___Attempt_two
 
 		protected override void Update (GameTime gameTime)
 		{
-			// The Milliseconds component is used, so a frame of one second or more loses its whole
-			// seconds.
-			var deltaMS = (float)gameTime.ElapsedGameTime.Milliseconds;
+			var deltaMS = (float)gameTime.ElapsedGameTime.TotalMilliseconds;
 
 			var kstate = Keyboard.GetState ();
 
@@ -182,10 +180,11 @@ namespace LD32___Attempt_two
 
 
 
-			// These eggs are never removed by Update's return value, so eggs that land stay in the
-			// list until a restart.
+			// Eggs whose Update says they landed are removed.
 			for (int i = 0; i < eggs.Count; i++) {
-				eggs [i].Update (deltaMS);
+				if (eggs [i].Update (deltaMS)) {
+					eggs.RemoveAt (i--);
+				}
 			}
 			world.Update (deltaMS);
 
@@ -329,11 +328,9 @@ namespace LD32___Attempt_two
 		public EvilBird (Texture2D texture, int x, float xVel)
 		{
 			tex = texture;
-			// scale is still 0 here, since it is set on the next lines. So the y range is always 0
-			// to 352, whatever the final size.
+			scale = 2.5f + (float) (Game.ran.NextDouble () * 1.3521f);
 			pos = new Vector2 (x, Game.ran.Next (0, 353 - (int)(BIRD_SIZE * scale)));
 			vel = new Vector2 (xVel, 0);
-			scale = 2.5f + (float) (Game.ran.NextDouble () * 1.3521f);
 		}
 
 		public bool Update (float delta)

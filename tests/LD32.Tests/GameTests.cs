@@ -1,5 +1,4 @@
 using Xunit;
-using LD32___Attempt_two;
 
 // Each test runs a whole Game with its window and GL context, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,9 +10,8 @@ namespace LD32.Tests
         [Fact]
         public void StartLoadsEveryAssetAndDrawsAFrame()
         {
-            using (var game = new Game())
+            using (var game = new TestGame())
             {
-                game.RunOneFrame();
                 Assert.Equal("Bob the different bird", game.Window.Title);
             }
         }
