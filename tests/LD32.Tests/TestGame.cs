@@ -17,14 +17,23 @@ namespace LD32.Tests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        public TestGame(int seed = 1)
+        public TestGame()
         {
             // A disposed game shuts MonoGame's sound down and leaves it marked as started; marking it
             // not started lets this game's sounds start it again.
             var state = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
             state.SetValue(null, Enum.ToObject(state.FieldType, 0));
-            Game.ran = new Random(seed);
-            RunOneFrame();
+            Game.ran = new Random(1);
+            try
+            {
+                RunOneFrame();
+            }
+            catch
+            {
+                // A game left open breaks the next one's window.
+                Dispose();
+                throw;
+            }
         }
 
         public void Frame(double ms, params Keys[] held)
@@ -39,6 +48,12 @@ namespace LD32.Tests
         public T Get<T>(string field)
         {
             return (T)typeof(Game).GetField(field, Private).GetValue(this);
+        }
+
+        /// <summary>A private field of one of the game's objects, read where the game keeps it.</summary>
+        public static T Field<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, Private).GetValue(owner);
         }
 
         public Player Player { get { return Get<Player>("player"); } }
