@@ -5,15 +5,12 @@ using Xunit;
 
 namespace LD32.Tests
 {
-    public class GameTests
+    public class GameTests : GameTest
     {
         [Fact]
         public void StartLoadsEveryAssetAndDrawsAFrame()
         {
-            using (var game = new TestGame())
-            {
-                Assert.Equal("Bob the different bird", game.Window.Title);
-            }
+            Assert.Equal("Bob the different bird", game.Window.Title);
         }
     }
 }

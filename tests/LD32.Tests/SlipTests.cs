@@ -3,43 +3,34 @@ using Xunit;
 
 namespace LD32.Tests
 {
-    public class SlipTests
+    public class SlipTests : GameTest
     {
         [Fact]
         public void FrameTimeKeepsItsFraction()
         {
-            using (var game = new TestGame())
-            {
-                var before = game.Player.vel.Y;
-                game.Frame(16.5);
-                Assert.Equal(0.0022f * 16.5f, game.Player.vel.Y - before, 5);
-            }
+            var before = game.Player.vel.Y;
+            game.Frame(16.5);
+            Assert.Equal(0.0022f * 16.5f, game.Player.vel.Y - before, 5);
         }
 
         [Fact]
         public void EvilBirdsStayAboveTheGrass()
         {
-            using (var game = new TestGame())
-            {
-                for (int i = 0; i < 200; i++)
-                    game.World.MakeBird();
-                Assert.DoesNotContain(game.World.birds, b => b.pos.Y + b.Height > 352);
-            }
+            for (int i = 0; i < 200; i++)
+                game.World.MakeBird();
+            Assert.DoesNotContain(game.World.birds, b => b.pos.Y + b.Height > 352);
         }
 
         [Fact]
         public void LandedEggsAreRemoved()
         {
-            using (var game = new TestGame())
-            {
-                game.World.things.Clear();
-                game.World.birds.Clear();
-                game.Frame(16, Keys.Space);
-                Assert.Single(game.Eggs);
-                for (int i = 0; i < 125; i++)
-                    game.Frame(16);
-                Assert.Empty(game.Eggs);
-            }
+            game.World.things.Clear();
+            game.World.birds.Clear();
+            game.Frame(16, Keys.Space);
+            Assert.Single(game.Eggs);
+            for (int i = 0; i < 125; i++)
+                game.Frame(16);
+            Assert.Empty(game.Eggs);
         }
     }
 }

@@ -9,6 +9,17 @@ using Game = LD32___Attempt_two.Game;
 
 namespace LD32.Tests
 {
+    /// <summary>Each test gets a game of its own, disposed after it.</summary>
+    public abstract class GameTest : IDisposable
+    {
+        internal readonly TestGame game = new TestGame();
+
+        public void Dispose()
+        {
+            game.Dispose();
+        }
+    }
+
     /// <summary>
     /// The program's Game, started and loaded by one real frame, then driven frame by frame with
     /// the keys held as Keyboard.GetState reads them.
