@@ -216,6 +216,10 @@ namespace LD32___Attempt_two
 
 		private void GameOver ()
 		{
+			// A frame can find several crashes at once; only the first ends the run.
+			if (gameOver) {
+				return;
+			}
 			world.AddDeadPlayer (player.pos, player.tex);
 			Sound.Play ("hit");
 			// Clearing this lets a Space still held at death count as a fresh press after a
