@@ -76,7 +76,7 @@ namespace LD32___Attempt_two
 			largeFont = Content.Load <SpriteFont> ("largehn");
 			player = new Player (Content.Load <Texture2D> ("bob"));
 			eggTex = Content.Load <Texture2D> ("egg");
-			world = new World (GenerateTexture (GraphicsDevice, 800, World.GRASS_DEPTH, new Color (0, 150, 0, 255)), Content);
+			world = new World (GenerateTexture (GraphicsDevice, ScreenWidth, World.GRASS_DEPTH, new Color (0, 150, 0, 255)), Content);
 			Sound.Load (Content);
 		}
 
@@ -118,7 +118,7 @@ namespace LD32___Attempt_two
 
 				for (int i = 0; i < world.birds.Count; i++) {
 					// The player hitbox is 96×48, the 24×12 sprite frame times SCALE.
-					if (world.birds [i].Collides (player.pos, 24 * Player.SCALE, 12 * Player.SCALE)) {
+					if (world.birds [i].Collides (player.pos, Player.BIRD_SIZE * 2 * Player.SCALE, Player.BIRD_SIZE * Player.SCALE)) {
 						GameOver ();
 					}
 				}
@@ -126,7 +126,7 @@ namespace LD32___Attempt_two
 
 
 				for (int i = 0; i < world.things.Count; i++) {
-					if (world.things [i].Collides (player.pos, 24 * Player.SCALE, 12 * Player.SCALE)) {
+					if (world.things [i].Collides (player.pos, Player.BIRD_SIZE * 2 * Player.SCALE, Player.BIRD_SIZE * Player.SCALE)) {
 						GameOver ();
 					}
 				}
@@ -240,10 +240,10 @@ namespace LD32___Attempt_two
 		public static Texture2D GenerateTexture (GraphicsDevice dev, int width, int height, Color color)
 		{
 			var tex = new Texture2D (dev, width, height);
-			var colour = new Color[width * height];
-			for (int i = 0; i < colour.Length; i++)
-				colour [i] = color;
-			tex.SetData<Color> (colour);
+			var data = new Color[width * height];
+			for (int i = 0; i < data.Length; i++)
+				data [i] = color;
+			tex.SetData<Color> (data);
 			return tex;
 		}
 
@@ -300,7 +300,7 @@ namespace LD32___Attempt_two
 			pos += vel * delta;
 			// The run ends if the bird leaves the top, or its scaled bottom (48 px tall) reaches
 			// the grass at y 385.
-			if (pos.Y < 0 || pos.Y + BIRD_SIZE * SCALE >= 480 - World.GRASS_DEPTH) {
+			if (pos.Y < 0 || pos.Y + BIRD_SIZE * SCALE >= Game.ScreenHeight - World.GRASS_DEPTH) {
 				return true;
 			}
 			// Velocity is changed after the move, so this frame's position uses the old speed.
@@ -356,12 +356,12 @@ namespace LD32___Attempt_two
 
         public int Width
         {
-            get { return (int)(scale * 24); }
+            get { return (int)(scale * BIRD_SIZE * 2); }
         }
 
         public int Height
         {
-            get { return (int)(scale * 12); }
+            get { return (int)(scale * BIRD_SIZE); }
         }
 
 		public bool Collides (Vector2 t, int width, int height)
@@ -509,11 +509,11 @@ namespace LD32___Attempt_two
 		}
 
 		public void AddDeadBird(float scale, Vector2 pos) {
-			deadBirds.Add (new DeadBird (((float)Game.ran.Next (1, 1500) / 100000.0f), scale, pos, bird));
+			deadBirds.Add (new DeadBird (Game.ran.Next (1, 1500) / 100000.0f, scale, pos, bird));
 		}
 
 		public void AddDeadPlayer(Vector2 pos, Texture2D tex) {
-			deadBirds.Add (new DeadBird (((float)Game.ran.Next (1, 1000) / 100000.0f), Player.SCALE, pos, tex));
+			deadBirds.Add (new DeadBird (Game.ran.Next (1, 1000) / 100000.0f, Player.SCALE, pos, tex));
 		}
 
         public void ConstructThing()
