@@ -3,7 +3,7 @@ using Xunit;
 
 namespace LD32.Tests
 {
-    public class SlipTests : GameTest
+    public class MotionTests : GameTest
     {
         [Fact]
         public void FrameTimeKeepsItsFraction()
