@@ -557,7 +557,7 @@ namespace LD32___Attempt_two
 				// Each spawn shortens the interval by its own log base ~2.25. For example, 3200
 				// drops by about 10 to ~3190, so bird spawns speed up slowly. Spawning stops once
 				// there are 16 birds.
-				reqBirdTime -= (float)Math.Log (reqBirdTime, 2.252389907836914); //Makes game harder
+				reqBirdTime -= (float)Math.Log (reqBirdTime, 2.25239f); //Makes game harder
 
                 time = 0;
                 this.MakeBird ();
